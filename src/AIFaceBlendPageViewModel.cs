@@ -466,7 +466,7 @@ public class AIFaceBlendPageViewModel : ViewModelBase
                 var thumb = await ExtractVideoThumbnailAsync(videoOut);
                 if (thumb != null) OutputThumbnailPath = thumb;
             }
-            else
+            else if (vrc != 1)
             {
                 var verr = FaceFusionInterop.GetError();
                 Log($"video process failed: {verr}");
