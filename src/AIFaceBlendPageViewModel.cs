@@ -452,7 +452,9 @@ public class AIFaceBlendPageViewModel : ViewModelBase
         // Video target: extract frames → swap per frame → re-encode.
         if (IsVideoFile(target) && (mode == ModeSwap || mode == ModeBlend))
         {
-            var videoOut = Path.Combine(dir, $"{baseName}{suffix}{Path.GetExtension(target)}");
+            // The merge encodes H.264, which WebM does not take: a WebM clip is written as Matroska.
+            var videoExt = Path.GetExtension(target).Equals(".webm", StringComparison.OrdinalIgnoreCase) ? ".mkv" : Path.GetExtension(target);
+            var videoOut = Path.Combine(dir, $"{baseName}{suffix}{videoExt}");
             var vrc = await ProcessVideoAsync(source, target, videoOut, enhanceAfter);
             Log($"video mode={mode} result={vrc} output={videoOut}");
             if (vrc == 0 && File.Exists(videoOut))
@@ -765,13 +767,26 @@ public class AIFaceBlendPageViewModel : ViewModelBase
             },
             SuggestedFileName = Path.GetFileName(_outputFilePath)
         };
+        // A video result is saved as the video it is.
+        if (IsVideoFile(_outputFilePath))
+        {
+            picker.FileTypeChoices.Clear();
+            picker.FileTypeChoices.Add("Video", new List<string> { Path.GetExtension(_outputFilePath) });
+        }
         var hWnd = WindowNative.GetWindowHandle(App.MainWindow);
         InitializeWithWindow.Initialize(picker, hWnd);
 
         var file = await picker.PickSaveFileAsync();
         if (file != null)
         {
-            await Task.Run(() => File.Copy(_outputFilePath, file.Path, true));
+            // Another image type than the result's is converted by ffmpeg, not copied under the new extension.
+            if (string.Equals(Path.GetExtension(file.Path), Path.GetExtension(_outputFilePath), StringComparison.OrdinalIgnoreCase))
+                await Task.Run(() => File.Copy(_outputFilePath, file.Path, true));
+            else if (await RunFfmpegAsync($"-y -i \"{_outputFilePath}\" \"{file.Path}\"") != 0)
+            {
+                StatusText = string.Format(Extension.Translate("FaceBlend_StatusFailed"), "ffmpeg");
+                return;
+            }
             StatusText = string.Format(Extension.Translate("FaceBlend_StatusSavedTo"), file.Path);
         }
     }
@@ -835,6 +850,7 @@ public class AIFaceBlendPageViewModel : ViewModelBase
             {
                 try
                 {
+                    HasOutput = false;
                     await ProcessAsync();
                     var resultPath = HasOutput ? OutputFilePath : "failed";
                     broadcast?.BroadcastEvent(

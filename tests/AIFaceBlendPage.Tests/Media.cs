@@ -23,7 +23,7 @@ static class Media
         Make(name, "-f lavfi -i testsrc=size=64x48 -frames:v 1");
 
     public static string Clip(string name, int frames) =>
-        Make(name, $"-f lavfi -i testsrc=size=64x48:rate=12 -frames:v {frames} -c:v libx264 -pix_fmt yuv420p");
+        Make(name, $"-f lavfi -i testsrc=size=64x48:rate=12 -frames:v {frames} -pix_fmt yuv420p");
 
     static string Make(string name, string args)
     {

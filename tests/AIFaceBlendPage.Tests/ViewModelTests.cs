@@ -136,10 +136,12 @@ public class ViewModelTests
         Assert.False(File.Exists(Path.Combine(Media.Dir, "no-models_enhanced.jpg")));
     }
 
-    [Fact]
-    public async Task AVideoTargetIsSwappedFrameByFrameAndMergedAtItsFrameRate()
+    [Theory]
+    [InlineData("clip.mp4", "clip_swapped.mp4")]
+    [InlineData("clip.webm", "clip_swapped.mkv")]
+    public async Task AVideoTargetIsSwappedFrameByFrameAndMergedAtItsFrameRate(string name, string swapped)
     {
-        var clip = Media.Clip("clip.mp4", 12);
+        var clip = Media.Clip(name, 12);
         vm.SelectedModeIndex = VM.ModeSwap;
         vm.SetSourceFile(Media.Photo("face.png"));
         vm.TargetThumbnailPath = null;
@@ -149,7 +151,7 @@ public class ViewModelTests
 
         await Media.Process(vm);
 
-        var output = Path.Combine(Media.Dir, "clip_swapped.mp4");
+        var output = Path.Combine(Media.Dir, swapped);
         Assert.Equal(output, vm.OutputFilePath);
         Assert.Equal("12/1\n12", Media.Run("ffprobe.exe",
             $"-v error -count_frames -select_streams v:0 -show_entries stream=r_frame_rate,nb_read_frames -of default=nw=1:nk=1 \"{output}\""));
